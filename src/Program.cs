@@ -22,7 +22,7 @@ namespace Thunderbolt
 
         static void Main()
         {
-            InitializeIoDrv();
+            if (!InitializeIoDrv()) throw new System.Exception("Driver did not start");
             // Port 0x70 selects which CMOS register 0x71 reaches, so this write must come first.
             OutPort8(0x70, 0x7b);
             OutPort8(0x71, 0x55);
